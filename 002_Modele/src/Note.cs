@@ -562,7 +562,7 @@ namespace Modele
             {
                 case NoteEn.C:
                     if (this.alteration == Alteration.No || this.alteration == Alteration.Becard)
-                        freq = 16.25f;
+                        freq = 16.35f;
                     else if (this.alteration == Alteration.Diese)
                         freq = 17.32f;
                     break;

@@ -4,8 +4,8 @@ using Modele;
 namespace Modele
 {
     /// <summary>
-    /// Holds a track's string count, fret count and tuning; notePossible is filled elsewhere and is
-    /// the lookup table used by Piste.trouverNoteTablature.
+    /// Holds a track's string count, fret count and tuning; notePossible is filled by
+    /// UpdateNotePossible and is the lookup table used by Piste.trouverNoteTablature.
     /// </summary>
     public class Tablature
     {
@@ -37,6 +37,24 @@ namespace Modele
             accordage.Add(new Note(Note.NoteEn.G, Note.Alteration.No, 5));
             accordage.Add(new Note(Note.NoteEn.B, Note.Alteration.No, 5));
             accordage.Add(new Note(Note.NoteEn.E, Note.Alteration.No, 6));
+        }
+
+        // Recalcule les notes jouables de chaque corde, case 0 à nbCases, depuis l'accordage
+        public void UpdateNotePossible()
+        {
+            notePossible.Clear();
+            for (int i = 0; i < accordage.Count; i++)
+            {
+                Note n = accordage[i].Copy();
+                for (int j = 0; j <= nbCases; j++)
+                {
+                    Note tmp = n.Copy();
+                    tmp.tablatureInfos.numCorde = i;
+                    tmp.tablatureInfos.numCase = j;
+                    notePossible.Add(tmp);
+                    n++;
+                }
+            }
         }
     }
 }
