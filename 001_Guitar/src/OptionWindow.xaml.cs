@@ -210,9 +210,9 @@ namespace Guitar
                 this.SetTranslation("Langage\\fr.xaml");
 
             if (Lang_note_en.IsSelected)
-                App.option.LangueNotationMusicale = Modele.Note.Langue.Anglais;
+                App.option.LangueNotationMusicale = Modele.Note.Langue.En;
             else
-                App.option.LangueNotationMusicale = Modele.Note.Langue.Francais;
+                App.option.LangueNotationMusicale = Modele.Note.Langue.Fr;
 
             // Refreshes the current module so that its note names are redrawn in the chosen
             // notation language.

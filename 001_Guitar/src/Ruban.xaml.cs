@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using Microsoft.Windows.Controls.Ribbon;
+using System.Windows.Controls.Ribbon;
 using Modele;
 using Guitar.Vues;
 using Guitar.CustomControls;
@@ -48,7 +48,7 @@ namespace Guitar
                 item.Header = 10 * f;
                 ComboZoom.Items.Add(item);
             }
-            btnNote = new CustomControls.BtnNote(new Modele.Note(Modele.Note.NoteEn.C, Modele.Note.Alteration.BECARRE, 5));
+            btnNote = new CustomControls.BtnNote(new Modele.Note(Modele.Note.NoteEn.C, Modele.Note.Alteration.Becard, 5));
             NotePanel.Children.Add(btnNote);
         }
         private void OnTimerTicker(object sender, EventArgs e)
@@ -126,37 +126,37 @@ namespace Guitar
 
         private void btnNoire_Click(object sender, RoutedEventArgs e)
         {
-            CreerNote(Modele.Note.TypeRytmique.NOIRE);
+            CreerNote(Modele.Note.TypeRytmique.Noire);
         }
 
         private void btnBlanche_Click(object sender, RoutedEventArgs e)
         {
-            CreerNote(Modele.Note.TypeRytmique.BLANCHE);
+            CreerNote(Modele.Note.TypeRytmique.Blanche);
         }
 
         private void btnRonde_Click(object sender, RoutedEventArgs e)
         {
-            CreerNote(Modele.Note.TypeRytmique.RONDE);
+            CreerNote(Modele.Note.TypeRytmique.Ronde);
         }
 
         private void btnCroche_Click(object sender, RoutedEventArgs e)
         {
-            CreerNote(Modele.Note.TypeRytmique.CROCHE);
+            CreerNote(Modele.Note.TypeRytmique.Croche);
         }
 
         private void btnTripleCroche_Click(object sender, RoutedEventArgs e)
         {
-            CreerNote(Modele.Note.TypeRytmique.TRIPLECROCHE);
+            CreerNote(Modele.Note.TypeRytmique.TripleCroche);
         }
 
         private void btnDoubleCroche_Click(object sender, RoutedEventArgs e)
         {
-            CreerNote(Modele.Note.TypeRytmique.DOUBLECROCHE);
+            CreerNote(Modele.Note.TypeRytmique.DoubleCroche);
         }
 
         private void btnQuadrupleCroche_Click(object sender, RoutedEventArgs e)
         {
-            CreerNote(Modele.Note.TypeRytmique.QUADRUPLECROCHE);
+            CreerNote(Modele.Note.TypeRytmique.QuadrupleCroche);
         }
 
         private void CreerSilence(Modele.Note.TypeRytmique rythm)
@@ -171,7 +171,7 @@ namespace Guitar
                 // IsChecked is a bool?, so null counts as not dotted.
                 if (btnPointure.IsChecked == true)
                 {
-                    nouvelleSilence.pointure = Modele.Note.Pointure.POINTEE;
+                    nouvelleSilence.pointure = Modele.Note.Pointure.Pointe;
                 }
                 App.Partitions[App.PartitionEnCours].pistes[App.PisteEnCours].mesures[App.MesureSelected].noteListe.Add(nouvelleSilence);
                 ((VueMesure)(App.Pages[App.ModeleurEnCours].VuePiste.Children[App.MesureSelected])).AjouterSilence(nouvelleSilence);
@@ -189,7 +189,7 @@ namespace Guitar
 
                 if (btnPointure.IsChecked == true)
                 {
-                    nouvelleNote.pointure = Modele.Note.Pointure.POINTEE;
+                    nouvelleNote.pointure = Modele.Note.Pointure.Pointe;
                 }
                 App.Partitions[App.PartitionEnCours].pistes[App.PisteEnCours].mesures[App.MesureSelected].noteListe.Add(nouvelleNote);
                 ((VueMesure)(App.Pages[App.ModeleurEnCours].VuePiste.Children[App.MesureSelected])).AjouterNoteClassique(nouvelleNote);
@@ -199,12 +199,12 @@ namespace Guitar
 
         private void btnPause_Click(object sender, RoutedEventArgs e)
         {
-            CreerSilence(Modele.Note.TypeRytmique.PAUSE);
+            CreerSilence(Modele.Note.TypeRytmique.Pause);
         }
 
         private void btnDemiPause_Click(object sender, RoutedEventArgs e)
         {
-            CreerSilence(Modele.Note.TypeRytmique.DEMIPAUSE);
+            CreerSilence(Modele.Note.TypeRytmique.DemiPause);
         }
     }
 }

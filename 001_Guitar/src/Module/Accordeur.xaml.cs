@@ -96,7 +96,7 @@ namespace Module
                             slider1.Maximum = MoteurAudio.SystemeAudio.notefreq[noteDominante] + 50;
                             slider1.Minimum = MoteurAudio.SystemeAudio.notefreq[noteDominante] - 50;
                             slider1.Value = frequenceDominante;
-                            if (Guitar.App.option.LangueNotationMusicale == Modele.Note.Langue.FRANCAIS)
+                            if (Guitar.App.option.LangueNotationMusicale == Modele.Note.Langue.Fr)
                                 labelNote.Content = MoteurAudio.SystemeAudio.noteFR[noteDominante];
                             else
                                 labelNote.Content = MoteurAudio.SystemeAudio.note[noteDominante];

@@ -126,11 +126,11 @@ namespace Guitar.Vues
                 this.Background = (SolidColorBrush)this.FindResource("selected");
                 App.MesureSelected = this.numeroMesure;
 
-                ((RibbonControlsLibrary.RibbonButton)((MainWindow)Application.Current.MainWindow).Menu.BtnSupprimerMesure).IsEnabled = true;
+                ((System.Windows.Controls.Ribbon.RibbonButton)((MainWindow)Application.Current.MainWindow).Menu.BtnSupprimerMesure).IsEnabled = true;
                 App.MesureSelected = this.numeroMesure;
                 
-                ((RibbonControlsLibrary.RibbonGroup)((MainWindow)Application.Current.MainWindow).Menu.GroupNote).IsEnabled = true;
-                ((RibbonControlsLibrary.RibbonGroup)((MainWindow)Application.Current.MainWindow).Menu.GroupSilence).IsEnabled = true;
+                ((System.Windows.Controls.Ribbon.RibbonGroup)((MainWindow)Application.Current.MainWindow).Menu.GroupNote).IsEnabled = true;
+                ((System.Windows.Controls.Ribbon.RibbonGroup)((MainWindow)Application.Current.MainWindow).Menu.GroupSilence).IsEnabled = true;
 
                 this.isSelected = true;
                 ((MainWindow)Application.Current.MainWindow).Menu.Note.IsSelected = true;
@@ -146,13 +146,13 @@ namespace Guitar.Vues
                 this.Background = (SolidColorBrush)this.FindResource("normal");
                 App.MesureSelected = -1;
 
-                ((RibbonControlsLibrary.RibbonButton)((MainWindow)Application.Current.MainWindow).Menu.BtnSupprimerMesure).IsEnabled = false;
+                ((System.Windows.Controls.Ribbon.RibbonButton)((MainWindow)Application.Current.MainWindow).Menu.BtnSupprimerMesure).IsEnabled = false;
 
                 // The note and rest groups stay enabled while a note is still selected.
                 if (App.NoteSelected == -1)
                 {
-                    ((RibbonControlsLibrary.RibbonGroup)((MainWindow)Application.Current.MainWindow).Menu.GroupNote).IsEnabled = false;
-                    ((RibbonControlsLibrary.RibbonGroup)((MainWindow)Application.Current.MainWindow).Menu.GroupSilence).IsEnabled = false;
+                    ((System.Windows.Controls.Ribbon.RibbonGroup)((MainWindow)Application.Current.MainWindow).Menu.GroupNote).IsEnabled = false;
+                    ((System.Windows.Controls.Ribbon.RibbonGroup)((MainWindow)Application.Current.MainWindow).Menu.GroupSilence).IsEnabled = false;
                 }
 
 
@@ -177,25 +177,25 @@ namespace Guitar.Vues
                 case 4:
                     switch (n.note)
                     {
-                        case Note.NoteEn.Do:
+                        case Note.NoteEn.C:
                             marginTop = 65;
                             break;
-                        case Note.NoteEn.Re:
+                        case Note.NoteEn.D:
                             marginTop = 61;
                             break;
-                        case Note.NoteEn.Mi:
+                        case Note.NoteEn.E:
                             marginTop = 55;
                             break;
-                        case Note.NoteEn.Fa:
+                        case Note.NoteEn.F:
                             marginTop = 48;
                             break;
-                        case Note.NoteEn.Sol:
+                        case Note.NoteEn.G:
                             marginTop = 41;
                             break;
-                        case Note.NoteEn.La:
+                        case Note.NoteEn.A:
                             marginTop = 35;
                             break;
-                        case Note.NoteEn.Si:
+                        case Note.NoteEn.B:
                             marginTop = 27;
                             break;
                     }
@@ -205,25 +205,25 @@ namespace Guitar.Vues
                 default:
                     switch (n.note)
                     {
-                        case Note.NoteEn.Do:
+                        case Note.NoteEn.C:
                             marginTop = 22;
                             break;
-                        case Note.NoteEn.Re:
+                        case Note.NoteEn.D:
                             marginTop = 14;
                             break;
-                        case Note.NoteEn.Mi:
+                        case Note.NoteEn.E:
                             marginTop = 6;
                             break;
-                        case Note.NoteEn.Fa:
+                        case Note.NoteEn.F:
                             marginTop = 0;
                             break;
-                        case Note.NoteEn.Sol:
+                        case Note.NoteEn.G:
                             marginTop = -7;
                             break;
-                        case Note.NoteEn.La:
+                        case Note.NoteEn.A:
                             marginTop = -14;
                             break;
-                        case Note.NoteEn.Si:
+                        case Note.NoteEn.B:
                             marginTop = -21;
                             break;
                     }
@@ -231,25 +231,25 @@ namespace Guitar.Vues
                 case 6:
                     switch (n.note)
                     {
-                        case Note.NoteEn.Do:
+                        case Note.NoteEn.C:
                             marginTop = -28;
                             break;
-                        case Note.NoteEn.Re:
+                        case Note.NoteEn.D:
                             marginTop = -35;
                             break;
-                        case Note.NoteEn.Mi:
+                        case Note.NoteEn.E:
                             marginTop = -42;
                             break;
-                        case Note.NoteEn.Fa:
+                        case Note.NoteEn.F:
                             marginTop = -49;
                             break;
-                        case Note.NoteEn.Sol:
+                        case Note.NoteEn.G:
                             marginTop = -56;
                             break;
-                        case Note.NoteEn.La:
+                        case Note.NoteEn.A:
                             marginTop = -63;
                             break;
-                        case Note.NoteEn.Si:
+                        case Note.NoteEn.B:
                             marginTop = -70;
                             break;
                     }
@@ -260,25 +260,25 @@ namespace Guitar.Vues
                 case 7:
                     switch (n.note)
                     {
-                        case Note.NoteEn.Do:
+                        case Note.NoteEn.C:
                             marginTop = -77;
                             break;
-                        case Note.NoteEn.Re:
+                        case Note.NoteEn.D:
                             marginTop = -84;
                             break;
-                        case Note.NoteEn.Mi:
+                        case Note.NoteEn.E:
                             marginTop = -91;
                             break;
-                        case Note.NoteEn.Fa:
+                        case Note.NoteEn.F:
                             marginTop = -98;
                             break;
-                        case Note.NoteEn.Sol:
+                        case Note.NoteEn.G:
                             marginTop = -105;
                             break;
-                        case Note.NoteEn.La:
+                        case Note.NoteEn.A:
                             marginTop = -112;
                             break;
-                        case Note.NoteEn.Si:
+                        case Note.NoteEn.B:
                             marginTop = -119;
                             break;
                     }
@@ -288,16 +288,16 @@ namespace Guitar.Vues
                 case 8:
                     switch (n.note)
                     {
-                        case Note.NoteEn.Do:
+                        case Note.NoteEn.C:
                             marginTop = -126;
                             break;
-                        case Note.NoteEn.Re:
+                        case Note.NoteEn.D:
                             marginTop = -133;
                             break;
-                        case Note.NoteEn.Mi:
+                        case Note.NoteEn.E:
                             marginTop = -140;
                             break;
-                        case Note.NoteEn.Fa:
+                        case Note.NoteEn.F:
                             marginTop = -147;
                             // Octave 8 only covers Do to Fa; Sol, La and Si stay at offset 0.
                             break;

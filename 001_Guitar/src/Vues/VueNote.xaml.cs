@@ -97,7 +97,7 @@ namespace Guitar.Vues
         #region MAJ
         public void Update()
         {
-            if (note.pointure == Note.Pointure.POINTE)
+            if (note.pointure == Note.Pointure.Pointe)
             {
                 point.Visibility = Visibility.Visible;
             }
@@ -115,7 +115,7 @@ namespace Guitar.Vues
             switch (note.rythme)
             {
                 
-                case Note.TypeRytmique.RONDE :
+                case Note.TypeRytmique.Ronde :
                     Ellipsenote.Fill = null;
                     Ellipsenote.StrokeThickness = 1;
                     Ellipsenote.Stroke = Brushes.Black;
@@ -124,19 +124,19 @@ namespace Guitar.Vues
                     tigeBas.Visibility = Visibility.Hidden;
                     Tige.Visibility = Visibility.Hidden;
                     break;
-                case Note.TypeRytmique.BLANCHE :
+                case Note.TypeRytmique.Blanche :
                     Ellipsenote.Fill = null;
                     Ellipsenote.StrokeThickness = 1;
                     Ellipsenote.Stroke = Brushes.Black;
                     break;
-                case Note.TypeRytmique.CROCHE :
+                case Note.TypeRytmique.Croche :
                     Ellipsenote.Fill = null;
                     Ellipsenote.StrokeThickness = 1;
                     Ellipsenote.Stroke = Brushes.Black;
                     Ellipsenote.Fill = new SolidColorBrush(Colors.Black);
                     croche1.Visibility = Visibility.Visible;
                     break;
-                case Note.TypeRytmique.DOUBLECROCHE :
+                case Note.TypeRytmique.DoubleCroche :
                     Ellipsenote.Fill = null;
                     Ellipsenote.StrokeThickness = 1;
                     Ellipsenote.Stroke = Brushes.Black;
@@ -144,7 +144,7 @@ namespace Guitar.Vues
                     croche1.Visibility = Visibility.Visible;
                     croche2.Visibility = Visibility.Visible;
                     break;
-                case Note.TypeRytmique.TRIPLECROCHE :
+                case Note.TypeRytmique.TripleCroche :
                     Ellipsenote.Fill = null;
                     Ellipsenote.StrokeThickness = 1;
                     Ellipsenote.Stroke = Brushes.Black;
@@ -153,7 +153,7 @@ namespace Guitar.Vues
                     croche2.Visibility=Visibility.Visible;
                     croche3.Visibility=Visibility.Visible;
                     break;
-                case Note.TypeRytmique.QUADRUPPLECROCHE :
+                case Note.TypeRytmique.QuadrupleCroche :
                     Ellipsenote.Fill = null;
                     Ellipsenote.StrokeThickness = 1;
                     Ellipsenote.Stroke = Brushes.Black;
@@ -167,14 +167,14 @@ namespace Guitar.Vues
             // An alteration value not listed here leaves the label as it was.
             switch (note.alteration)
             {
-                case Note.Alteration.AUCUN :
+                case Note.Alteration.No :
                     AlterationGauche.Visibility = Visibility.Hidden;
                     break;
-                case Note.Alteration.DIEZE :
+                case Note.Alteration.Diese :
                     AlterationGauche.Visibility = Visibility.Visible;
                     AlterationGauche.Content = "#";
                     break;
-                case Note.Alteration.BEMOL:
+                case Note.Alteration.Bemol:
                     AlterationGauche.Visibility = Visibility.Visible;
                     AlterationGauche.Content = "b";
                     break;
@@ -184,19 +184,19 @@ namespace Guitar.Vues
             int j=20;
             switch (note.rythme)
             {
-                case Note.TypeRytmique.QUADRUPPLECROCHE: j = 20; break;
-                case Note.TypeRytmique.TRIPLECROCHE: j += 4; break;
-                case Note.TypeRytmique.DOUBLECROCHE: j += 8; break;
-                case Note.TypeRytmique.CROCHE: j += 12; break;
-                case Note.TypeRytmique.SOUPIR: j += 16; break;
-                case Note.TypeRytmique.BLANCHE: j += 40; break;
-                case Note.TypeRytmique.RONDE: j += 80; break;
+                case Note.TypeRytmique.QuadrupleCroche: j = 20; break;
+                case Note.TypeRytmique.TripleCroche: j += 4; break;
+                case Note.TypeRytmique.DoubleCroche: j += 8; break;
+                case Note.TypeRytmique.Croche: j += 12; break;
+                case Note.TypeRytmique.Soupir: j += 16; break;
+                case Note.TypeRytmique.Blanche: j += 40; break;
+                case Note.TypeRytmique.Ronde: j += 80; break;
             }
             this.Width = j;
             this.FondNote.Width = j;
             // A dot adds half the width, so a croche of 32 becomes 48. The background is kept as
             // wide as the view.
-            if (note.pointure == Note.Pointure.POINTE)
+            if (note.pointure == Note.Pointure.Pointe)
             {
                 this.Width = this.Width + (this.Width / 2);
                 this.FondNote.Width = this.Width;
@@ -204,7 +204,7 @@ namespace Guitar.Vues
 
            
             // DOPOINT doubles the width, so a croche of 32 becomes 64.
-            if (note.pointure == Note.Pointure.DOPOINT ) 
+            if (note.pointure == Note.Pointure.DoublePointe ) 
             {
                 this.Width = this.Width + (this.Width);
                 this.FondNote.Width = this.Width;
@@ -243,7 +243,7 @@ namespace Guitar.Vues
             {
                 tigeBas.Visibility = Visibility.Visible;
                 Tige.Visibility = Visibility.Hidden;
-                note.affichage.sens = Note.Affichage.SensTige.HAUT;
+                note.affichage.sens = Note.Affichage.SensTige.Haut;
                 croche1.RenderTransform = (TransformGroup)this.FindResource ("transformCroche2"); 
                 croche1.SetValue(Canvas.LeftProperty,(double)6);
                 croche1.SetValue(Canvas.TopProperty,(double)49);
@@ -264,7 +264,7 @@ namespace Guitar.Vues
                 // tops 3 to 15 in steps of 4, the same positions as in the XAML.
                 tigeBas.Visibility = Visibility.Hidden;
                 this.Tige.Visibility = Visibility.Visible;
-                note.affichage.sens = Note.Affichage.SensTige.BAS;
+                note.affichage.sens = Note.Affichage.SensTige.Bas;
                 croche1.RenderTransform = (TransformGroup)this.FindResource ("transformCroche3"); 
                 croche1.SetValue(Canvas.LeftProperty,(double)15);
                 croche1.SetValue(Canvas.TopProperty,(double)3);
@@ -292,31 +292,31 @@ namespace Guitar.Vues
             switch (((MenuItem)sender).Header.ToString())
             {
                 case "Ronde":
-                    note.rythme=Note.TypeRytmique.RONDE;
+                    note.rythme=Note.TypeRytmique.Ronde;
                     Update();
                     break;
                 case "Blanche":
-                    note.rythme = Note.TypeRytmique.BLANCHE;
+                    note.rythme = Note.TypeRytmique.Blanche;
                     Update();
                     break;
                 case "Noire":
-                    note.rythme = Note.TypeRytmique.SOUPIR;
+                    note.rythme = Note.TypeRytmique.Soupir;
                     Update();
                     break;
                 case "Croche":
-                    note.rythme = Note.TypeRytmique.CROCHE;
+                    note.rythme = Note.TypeRytmique.Croche;
                     Update();
                     break;
                 case "Double croche":
-                    note.rythme = Note.TypeRytmique.DOUBLECROCHE;
+                    note.rythme = Note.TypeRytmique.DoubleCroche;
                     Update();
                     break;
                 case "Triple croche":
-                    note.rythme = Note.TypeRytmique.TRIPLECROCHE;
+                    note.rythme = Note.TypeRytmique.TripleCroche;
                     Update();
                     break;
                 case "Quadruple croche":
-                    note.rythme = Note.TypeRytmique.QUADRUPPLECROCHE;
+                    note.rythme = Note.TypeRytmique.QuadrupleCroche;
                     Update();
                     break;
                 

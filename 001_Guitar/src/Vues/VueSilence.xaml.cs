@@ -61,7 +61,7 @@ namespace Guitar.Vues {
         }
 
         public void update() {
-            if (note.pointure == Modele.Note.Pointure.Pointee) {
+            if (note.pointure == Modele.Note.Pointure.Pointe) {
                 point.Visibility = System.Windows.Visibility.Visible;
             } else {
                 point.Visibility = System.Windows.Visibility.Hidden;
