@@ -3,6 +3,8 @@ using System.Windows;
 using System.Windows.Controls;
 using MoteurAudio;
 using System.Linq.Expressions;
+using System.IO;
+using System.Xml.Serialization;
 
 namespace Guitar
 {
@@ -36,6 +38,7 @@ namespace Guitar
         /// </summary>
         public App()
         {
+            ChargerFichierOption();
             fichiersEnCours.Add("");
             Modele.Piste piste = new Modele.Piste();
             Modele.Mesure mesure = new Modele.Mesure();
@@ -48,7 +51,15 @@ namespace Guitar
 
         public void ChargerFichierOption()
         {
-
+            // Relit les options enregistrées par OptionsWindow.SauvegardeXml
+            if (File.Exists("./option.xml"))
+            {
+                XmlSerializer xmlSerializer = new XmlSerializer(typeof(Options));
+                using (StreamReader reader = new StreamReader("./option.xml"))
+                {
+                    option = (Options)xmlSerializer.Deserialize(reader);
+                }
+            }
         }
     }
 }

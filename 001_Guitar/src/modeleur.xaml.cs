@@ -75,7 +75,7 @@ namespace Guitar
             int j = 0;
             foreach (Modele.Piste a in App.Partitions[indexPartition].pistes)
             {
-                ((MainWindow)(App.Current.MainWindow)).ScollTest.Children.Add(new PisteMenu(j));
+                ((MainWindow)(App.Current.MainWindow)).ScollTest.Children.Add(new PisteMenu(j) { nom = a.name });
                 j++;
             }
         }
