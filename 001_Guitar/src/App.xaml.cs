@@ -40,13 +40,19 @@ namespace Guitar
         {
             ChargerFichierOption();
             fichiersEnCours.Add("");
+            Partitions.Add(NouvellePartition());
+        }
+
+        // Partition de départ, aussi donnée par Nouveau : une piste en accordage standard, une mesure
+        public static Modele.Partition NouvellePartition()
+        {
             Modele.Piste piste = new Modele.Piste();
             Modele.Mesure mesure = new Modele.Mesure();
             piste.mesures.Add(mesure);
             Modele.Partition partition = new Modele.Partition();
             partition.pistes.Add(piste);
             partition.pistes[0].tablature.AccordageStandard();
-            Partitions.Add(partition);
+            return partition;
         }
 
         public void ChargerFichierOption()

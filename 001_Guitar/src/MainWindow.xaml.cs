@@ -386,7 +386,21 @@ namespace Guitar
         {
             // An empty path marks the score as never saved, so the next Save goes through Save As.
             App.fichiersEnCours[App.PartitionEnCours] = "";
-            App.Partitions[App.PartitionEnCours] = new Modele.Partition();
+            App.Partitions[App.PartitionEnCours] = App.NouvellePartition();
+            Redessiner();
+        }
+
+        /// <summary>
+        /// Redessine la page de la partition en cours (entête, accordage, mesures), la liste des
+        /// pistes et le manche, sans mesure sélectionnée.
+        /// </summary>
+        private void Redessiner()
+        {
+            App.MesureSelected = -1;
+            Menu.BtnSupprimerMesure.IsEnabled = false;
+            App.Pages[App.ModeleurEnCours].MajLourde(App.PartitionEnCours, App.PisteEnCours, 0, App.Partitions[App.PartitionEnCours].CountMesure(App.PisteEnCours));
+            App.Pages[App.ModeleurEnCours].RemplirPiste(App.PartitionEnCours, App.PisteEnCours);
+            Menu.Module_Manche.UpdateNote();
         }
         
         // Méthode pour ouvrir les options
@@ -446,9 +460,13 @@ namespace Guitar
                         settings.DtdProcessing = DtdProcessing.Prohibit;
                         settings.XmlResolver = null;
 
+                        // The file is read before the open score is replaced, so a malformed
+                        // file leaves the open score as it was.
+                        Modele.Partition partition = (Modele.Partition)deserializer.Deserialize(XmlReader.Create(fs, settings));
                         App.Partitions[App.PartitionEnCours].Dispose();
                         App.Partitions[App.PartitionEnCours] = null;
-                        App.Partitions[App.PartitionEnCours] = (Modele.Partition)deserializer.Deserialize(XmlReader.Create(fs, settings));
+                        App.Partitions[App.PartitionEnCours] = partition;
+                        App.fichiersEnCours[App.PartitionEnCours] = dlg.FileName;
                     }
                 }
                 catch (Exception exp)
@@ -457,9 +475,7 @@ namespace Guitar
                 }
                 finally
                 {
-                    App.fichiersEnCours.Add(dlg.FileName);
-                    App.Pages[App.ModeleurEnCours].Remplir(App.PartitionEnCours, App.PisteEnCours);
-                    ((MainWindow)Application.Current.MainWindow).Menu.Module_Manche.UpdateNote();
+                    Redessiner();
                 }
             }
         }

@@ -55,8 +55,10 @@ namespace Guitar.Vues
         {
             set
             {
+                // The clef is added once, the first time the flag is set.
+                if (!_isFirstMesure)
+                    firstMesure(value);
                 _isFirstMesure = value;
-                firstMesure(_isFirstMesure);
             }
             get { return _isFirstMesure; }
         }
@@ -76,20 +78,33 @@ namespace Guitar.Vues
             // the field initializer alone only stores the flag.
             this.IsClassicNotationEnabled = App.option.Affichage.IsNotationClassicEnabled;
             isSelected = false;
+
+            // Affiche les notes de la mesure ; une note NoteEn.No est un silence
+            foreach (Note n in App.Partitions[App.PartitionEnCours].pistes[App.PisteEnCours].mesures[numMesure].noteListe)
+            {
+                if (n.note == Note.NoteEn.No)
+                {
+                    AjouterSilence(n);
+                }
+                else
+                {
+                    AjouterNoteClassique(n);
+                    AjouterNoteTab(n, false);
+                }
+            }
         }
 
         /// <summary>
-        /// Acts only on true: false neither narrows the line back nor removes the clef. panelNote
-        /// is cleared first, so call this before adding notes.
+        /// Acts only on true: false neither narrows the line back nor removes the clef. The clef
+        /// and the number go in front of the notes already shown.
         /// </summary>
         public void firstMesure(bool val)
         {
             if (val)
             {
                 this.DebutMesure.Width = 4;
-                this.panelNote.Children.Clear();
-                panelNote.Children.Add(new Gkey());
-                panelNote.Children.Add(new NumMesure());
+                panelNote.Children.Insert(0, new Gkey());
+                panelNote.Children.Insert(1, new NumMesure());
             }
         }
 
