@@ -90,8 +90,6 @@ namespace FMOD
         private const string ENTREE = "Entrée de remplacement (sans micro)";
 
         private bool initialise;
-        private OUTPUTTYPE sortie = OUTPUTTYPE.WASAPI;
-        private int driver;
         private int frequence = 48000;
         private SOUND_FORMAT format = SOUND_FORMAT.PCM16;
         private int canauxSortie = 2;
@@ -136,20 +134,14 @@ namespace FMOD
 
         public RESULT setOutput(OUTPUTTYPE output)
         {
-            if (initialise)
-                return RESULT.ERR_INITIALIZED;
-            sortie = output;
-            return RESULT.OK;
+            return initialise ? RESULT.ERR_INITIALIZED : RESULT.OK;
         }
 
         public RESULT setDriver(int driver)
         {
             if (initialise)
                 return RESULT.ERR_INITIALIZED;
-            if (driver != 0)
-                return RESULT.ERR_INVALID_PARAM;
-            this.driver = driver;
-            return RESULT.OK;
+            return driver == 0 ? RESULT.OK : RESULT.ERR_INVALID_PARAM;
         }
 
         public RESULT setSoftwareFormat(int samplerate, SOUND_FORMAT format, int numoutputchannels, int maxinputchannels, DSP_RESAMPLER resamplemethod)
@@ -284,7 +276,6 @@ namespace FMOD
     {
         private Sound son;
         private bool enPause;
-        private float volume = 1;
         private readonly Stopwatch horloge = new Stopwatch();
 
         internal void Jouer(Sound sound, bool paused)
@@ -296,10 +287,8 @@ namespace FMOD
 
         public RESULT setVolume(float volume)
         {
-            if (volume < 0)
-                return RESULT.ERR_INVALID_PARAM;
-            this.volume = volume;
-            return RESULT.OK;
+            // Le son n'est pas rendu : le volume n'a pas d'effet, et le spectre se lit avant lui
+            return volume < 0 ? RESULT.ERR_INVALID_PARAM : RESULT.OK;
         }
 
         // Spectre d'amplitude (0 à 1) de numvalues bandes, de 0 à la moitié de la fréquence du

@@ -180,7 +180,7 @@ namespace Guitar.Vues
                     break;
             }
             // Width grows with duration from a base of 20: quadruple 20, triple 24, double 28,
-            // croche 32, SOUPIR 36, blanche 60, ronde 100. An unlisted rhythm stays at 20.
+            // croche 32, Soupir 36, blanche 60, ronde 100. An unlisted rhythm stays at 20.
             int j=20;
             switch (note.rythme)
             {
@@ -203,7 +203,7 @@ namespace Guitar.Vues
             }
 
            
-            // DOPOINT doubles the width, so a croche of 32 becomes 64.
+            // DoublePointe doubles the width, so a croche of 32 becomes 64.
             if (note.pointure == Note.Pointure.DoublePointe ) 
             {
                 this.Width = this.Width + (this.Width);
@@ -236,7 +236,7 @@ namespace Guitar.Vues
         #region Sens des tiges
         public void SensTige(bool TigeBas)
         {
-            // With TigeBas true the stem is drawn below the head and SensTige.HAUT is recorded.
+            // With TigeBas true the stem is drawn below the head and SensTige.Haut is recorded.
             // The flags are mirrored vertically with transformCroche2 and placed at left 6, tops
             // 49 down to 40 in steps of 3.
             if (TigeBas)
@@ -288,7 +288,7 @@ namespace Guitar.Vues
         {
           
             // The cases must match the menu headers in VueNote.xaml exactly. An unknown header
-            // changes nothing, and "Noire" maps to SOUPIR.
+            // changes nothing, and "Noire" maps to Soupir.
             switch (((MenuItem)sender).Header.ToString())
             {
                 case "Ronde":
