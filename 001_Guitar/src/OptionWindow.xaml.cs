@@ -178,13 +178,13 @@ namespace Guitar
          }
 
         /// <summary>
-        /// The order is save, apply, then close. Close raises OptionsWindows_Closed, which
+        /// The order is apply, save, then close. Close raises OptionsWindows_Closed, which
         /// re-enables the ribbon.
         /// </summary>
         private void EVENT_Sauvegarder_Options_Click(object sender, RoutedEventArgs e)
         {
-            SauvegardeXml();
             AppliquerOption();
+            SauvegardeXml();
             Close();
         }
         private void SauvegardeXml() 
