@@ -81,6 +81,7 @@ namespace Guitar
                 System.Drawing.Graphics g = System.Drawing.Graphics.FromHwnd(MainWindowHandle);
                 float dpiX = g.DpiX;
                 float dpiY = g.DpiY;
+                g.Dispose();
                 SafeNativeMethods.MARGES marges;
 
                 // Margins are in device pixels, so they are scaled from the 96 DPI baseline.
@@ -386,6 +387,7 @@ namespace Guitar
         {
             // An empty path marks the score as never saved, so the next Save goes through Save As.
             App.fichiersEnCours[App.PartitionEnCours] = "";
+            App.Partitions[App.PartitionEnCours].Dispose();
             App.Partitions[App.PartitionEnCours] = App.NouvellePartition();
             Redessiner();
         }
@@ -447,8 +449,8 @@ namespace Guitar
             // Process open file dialog box results
             if (result == true)
             {
-                // Any exception is only written to the console and the dialog closes without
-                // further notice.
+                // Any exception is written to the console and shown to the user; the open score
+                // stays as it was.
                 try
                 {
                     XmlSerializer deserializer = new XmlSerializer(typeof(Modele.Partition));
@@ -472,6 +474,7 @@ namespace Guitar
                 catch (Exception exp)
                 {
                     Console.WriteLine("[EXCEPTION] :" + exp.Message);
+                    MessageBox.Show("Fichier invalide : " + exp.Message);
                 }
                 finally
                 {

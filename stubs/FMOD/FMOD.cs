@@ -270,6 +270,12 @@ namespace FMOD
             int octet = (trame * canaux + canal) * 2;
             return (short)(donnees[octet] | (donnees[octet + 1] << 8)) / 32768.0;
         }
+
+        // Les données sont gérées par le ramasse-miettes : rien d'autre à libérer
+        public RESULT release()
+        {
+            return RESULT.OK;
+        }
     }
 
     public class Channel
@@ -285,6 +291,13 @@ namespace FMOD
             horloge.Restart();
         }
 
+        // Un canal arrêté ne joue plus de son : son spectre ne se lit plus
+        public RESULT stop()
+        {
+            son = null;
+            return RESULT.OK;
+        }
+
         public RESULT setVolume(float volume)
         {
             // Le son n'est pas rendu : le volume n'a pas d'effet, et le spectre se lit avant lui
@@ -295,7 +308,7 @@ namespace FMOD
         // son, lu sur 2 * numvalues échantillons à partir de la position de lecture, avant volume.
         public RESULT getSpectrum(float[] spectrumarray, int numvalues, int channeloffset, DSP_FFT_WINDOW windowtype)
         {
-            if (numvalues < 2 || (numvalues & (numvalues - 1)) != 0 || spectrumarray.Length < numvalues
+            if (son == null || numvalues < 2 || (numvalues & (numvalues - 1)) != 0 || spectrumarray.Length < numvalues
                 || channeloffset < 0 || channeloffset >= son.canaux)
                 return RESULT.ERR_INVALID_PARAM;
 

@@ -39,7 +39,7 @@ namespace Guitar.CustomControls
         public System.Collections.Generic.List<Modele.Note> allNote = Modele.Note.NotesPossibles();
         public BtnNote()
         {
-
+            InitializeComponent();
         }
         /// <summary>
         /// Builds one menu item per octave from 4 to 8, each with 17 notes. Octave i covers allNote

@@ -125,7 +125,7 @@ namespace Guitar.CustomControls
 
         /// <summary>
         /// Empty text sets MinValue. Values above MaxValue are clamped and the text is rewritten.
-        /// Values below MinValue are coerced and written back through the setter.
+        /// Values below MinValue are coerced, but the text is kept so that more digits can follow.
         /// </summary>
         private void TextBox_TextChanged(object sender, TextChangedEventArgs e)
         {
@@ -142,7 +142,7 @@ namespace Guitar.CustomControls
                 {
                     if (value <= MaxValue)
                     {
-                        this.Value = value;
+                        this.SetValue(ValueProperty, value);
                     }
                     else
                     {

@@ -135,7 +135,6 @@ namespace Module
                 if (isActivated == false)
                 {
                     isActivated = true;
-                    timerSave.Start();
                     // enregistrer le son
                     MoteurAudio.SystemeAudio.exinfo.cbsize = Marshal.SizeOf(MoteurAudio.SystemeAudio.exinfo);
                     MoteurAudio.SystemeAudio.exinfo.numchannels = 1;
@@ -163,6 +162,8 @@ namespace Module
                     // the checkbox is ticked.
                     MoteurAudio.SystemeAudio.resultat = MoteurAudio.SystemeAudio.channel[0].setVolume(0);
                     MoteurAudio.SystemeAudio.erreurInfos(MoteurAudio.SystemeAudio.resultat);
+                    // The ticks begin once the set-up above is done, so they share no result with it.
+                    timerSave.Start();
                 }
                 else
                 {
@@ -170,6 +171,8 @@ namespace Module
 
                     MoteurAudio.SystemeAudio.systemAudio.recordStop(MoteurAudio.SystemeAudio.selectedInterface);
                     timerSave.Stop();
+                    MoteurAudio.SystemeAudio.channel[0].stop();
+                    MoteurAudio.SystemeAudio.sound[0].release();
                     labelAccordeur.Content = "";
                     button_ActiverAccordeur.IsChecked = false;
                 }
@@ -177,7 +180,10 @@ namespace Module
             catch (Exception ex)
             {
                 Console.WriteLine("[Exception] Dans Accordeur.cs (start())" + ex.Message);
-                // Keeps the toggle unchecked when audio setup throws.
+                // Keeps the toggle unchecked and the tuner stopped when audio setup throws, so the
+                // next click tries the activation again.
+                isActivated = false;
+                timerSave.Stop();
                 button_ActiverAccordeur.IsChecked = false;
                 MessageBox.Show("Pilote Audio non détecté");
             }

@@ -286,8 +286,8 @@ namespace Module {
             tmp = new Guitar.Modules.Manche.MiniatureNote[6, 23];
             accordage = null;
             try {
-                accordage = new Modele.Note[Guitar.App.Partitions[Guitar.App.PartitionEnCours].pistes[Guitar.App.PartitionEnCours].tablature.accordage.Count];
-                Guitar.App.Partitions[Guitar.App.PartitionEnCours].pistes[Guitar.App.PartitionEnCours].tablature.accordage.CopyTo(accordage, 0);
+                accordage = new Modele.Note[Guitar.App.Partitions[Guitar.App.PartitionEnCours].pistes[Guitar.App.PisteEnCours].tablature.accordage.Count];
+                Guitar.App.Partitions[Guitar.App.PartitionEnCours].pistes[Guitar.App.PisteEnCours].tablature.accordage.CopyTo(accordage, 0);
                 DeclarerNotes();
             }
             catch (System.Exception e) {

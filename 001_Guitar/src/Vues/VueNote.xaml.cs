@@ -111,6 +111,10 @@ namespace Guitar.Vues
             croche2.Visibility=Visibility.Hidden;
             croche3.Visibility=Visibility.Hidden;
             croche4.Visibility=Visibility.Hidden;
+            // The stem follows the direction SensTige recorded, so a note that was a whole note
+            // gets its stem back.
+            tigeBas.Visibility = note.affichage.sens == Note.Affichage.SensTige.Haut ? Visibility.Visible : Visibility.Hidden;
+            Tige.Visibility = note.affichage.sens == Note.Affichage.SensTige.Bas ? Visibility.Visible : Visibility.Hidden;
 
             switch (note.rythme)
             {
@@ -119,8 +123,7 @@ namespace Guitar.Vues
                     Ellipsenote.Fill = null;
                     Ellipsenote.StrokeThickness = 1;
                     Ellipsenote.Stroke = Brushes.Black;
-                    // A whole note has no stem, so both stems are hidden. The other cases leave
-                    // stem visibility as SensTige set it.
+                    // A whole note has no stem, so both stems are hidden.
                     tigeBas.Visibility = Visibility.Hidden;
                     Tige.Visibility = Visibility.Hidden;
                     break;
@@ -128,6 +131,11 @@ namespace Guitar.Vues
                     Ellipsenote.Fill = null;
                     Ellipsenote.StrokeThickness = 1;
                     Ellipsenote.Stroke = Brushes.Black;
+                    break;
+                case Note.TypeRytmique.Soupir :
+                    Ellipsenote.StrokeThickness = 1;
+                    Ellipsenote.Stroke = Brushes.Black;
+                    Ellipsenote.Fill = new SolidColorBrush(Colors.Black);
                     break;
                 case Note.TypeRytmique.Croche :
                     Ellipsenote.Fill = null;
