@@ -416,7 +416,7 @@ namespace Guitar
             App.f1 = new OptionsWindow();
             // The options window is modeless. The ribbon stays disabled while it is open.
             App.f1.Show();
-            ((UIElement)((MainWindow)Application.Current.MainWindow).Menu.MainRibbon).IsEnabled = false;
+            ((MainWindow)Application.Current.MainWindow).Menu.MainRibbon.IsEnabled = false;
         }
 
         // Méthode pour fermer l'application

@@ -49,7 +49,7 @@ namespace Guitar.CustomControls
             DependencyProperty.Register("Value",
              typeof(int),
              typeof(NumericUpDown),
-             new FrameworkPropertyMetadata((int)0,
+             new FrameworkPropertyMetadata(0,
                     new PropertyChangedCallback(OnValueChanged),
                     new CoerceValueCallback(CoerceValue)));
 

@@ -47,13 +47,13 @@ namespace Module
                 if (MoteurAudio.SystemeAudio.channel[0] != null)
                 {
                     float[] spectrum = new float[MoteurAudio.SystemeAudio.SPECTRUMSIZE];
-                    float frequenceDominante = (float)0.0;
+                    float frequenceDominante = 0.0f;
                     int noteDominante = 0;
                     int i;
                     MoteurAudio.SystemeAudio.resultat = MoteurAudio.SystemeAudio.channel[0].getSpectrum(spectrum, MoteurAudio.SystemeAudio.SPECTRUMSIZE, 0, DSP_FFT_WINDOW.TRIANGLE);
                     MoteurAudio.SystemeAudio.erreurInfos(MoteurAudio.SystemeAudio.resultat);
                     // récuper la note dominante
-                    float max = (float)0.0;
+                    float max = 0.0f;
                     for (i = 0; i < MoteurAudio.SystemeAudio.SPECTRUMSIZE; i++)
                     {
                         // Bins at or below 0.01 are ignored; if none pass, bin keeps its value

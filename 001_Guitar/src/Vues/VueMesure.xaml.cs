@@ -141,11 +141,11 @@ namespace Guitar.Vues
                 this.Background = (SolidColorBrush)this.FindResource("selected");
                 App.MesureSelected = this.numeroMesure;
 
-                ((System.Windows.Controls.Ribbon.RibbonButton)((MainWindow)Application.Current.MainWindow).Menu.BtnSupprimerMesure).IsEnabled = true;
+                ((MainWindow)Application.Current.MainWindow).Menu.BtnSupprimerMesure.IsEnabled = true;
                 App.MesureSelected = this.numeroMesure;
                 
-                ((System.Windows.Controls.Ribbon.RibbonGroup)((MainWindow)Application.Current.MainWindow).Menu.GroupNote).IsEnabled = true;
-                ((System.Windows.Controls.Ribbon.RibbonGroup)((MainWindow)Application.Current.MainWindow).Menu.GroupSilence).IsEnabled = true;
+                ((MainWindow)Application.Current.MainWindow).Menu.GroupNote.IsEnabled = true;
+                ((MainWindow)Application.Current.MainWindow).Menu.GroupSilence.IsEnabled = true;
 
                 this.isSelected = true;
                 ((MainWindow)Application.Current.MainWindow).Menu.Note.IsSelected = true;
@@ -161,13 +161,13 @@ namespace Guitar.Vues
                 this.Background = (SolidColorBrush)this.FindResource("normal");
                 App.MesureSelected = -1;
 
-                ((System.Windows.Controls.Ribbon.RibbonButton)((MainWindow)Application.Current.MainWindow).Menu.BtnSupprimerMesure).IsEnabled = false;
+                ((MainWindow)Application.Current.MainWindow).Menu.BtnSupprimerMesure.IsEnabled = false;
 
                 // The note and rest groups stay enabled while a note is still selected.
                 if (App.NoteSelected == -1)
                 {
-                    ((System.Windows.Controls.Ribbon.RibbonGroup)((MainWindow)Application.Current.MainWindow).Menu.GroupNote).IsEnabled = false;
-                    ((System.Windows.Controls.Ribbon.RibbonGroup)((MainWindow)Application.Current.MainWindow).Menu.GroupSilence).IsEnabled = false;
+                    ((MainWindow)Application.Current.MainWindow).Menu.GroupNote.IsEnabled = false;
+                    ((MainWindow)Application.Current.MainWindow).Menu.GroupSilence.IsEnabled = false;
                 }
 
 
