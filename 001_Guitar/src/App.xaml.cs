@@ -11,7 +11,7 @@ namespace Guitar
     public partial class App : Application
     {
         // Les parametre enregistré en options
-        public static OptionsWindow f1;
+        public static OptionsWindow fenetreOptions;
         public static Options option = new Options();
 
         // le lecteur (utile pour accéder à la barre de lecture et à l'audio toutes interfaces)

@@ -413,9 +413,9 @@ namespace Guitar
         
         public void OptionCommandExecuted(Object target, ExecutedRoutedEventArgs e)
         {
-            App.f1 = new OptionsWindow();
+            App.fenetreOptions = new OptionsWindow();
             // The options window is modeless. The ribbon stays disabled while it is open.
-            App.f1.Show();
+            App.fenetreOptions.Show();
             ((MainWindow)Application.Current.MainWindow).Menu.MainRibbon.IsEnabled = false;
         }
 
@@ -545,8 +545,8 @@ namespace Guitar
 
         public void ImprimerCommandExecuted(Object target, ExecutedRoutedEventArgs e)
         {
-            System.Windows.Forms.PrintDialog message = new System.Windows.Forms.PrintDialog();
-            message.ShowDialog();
+            System.Windows.Forms.PrintDialog dlg = new System.Windows.Forms.PrintDialog();
+            dlg.ShowDialog();
         }
         #endregion
     }

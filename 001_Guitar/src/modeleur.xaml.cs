@@ -70,12 +70,12 @@ namespace Guitar
 
         public void RemplirPiste(int indexPartition, int indexPiste)
         {
-            ((MainWindow)(App.Current.MainWindow)).ScollTest.Children.Clear();
+            ((MainWindow)(App.Current.MainWindow)).PanelPistes.Children.Clear();
             // j is the track index given to each PisteMenu.
             int j = 0;
             foreach (Modele.Piste a in App.Partitions[indexPartition].pistes)
             {
-                ((MainWindow)(App.Current.MainWindow)).ScollTest.Children.Add(new PisteMenu(j) { nom = a.name });
+                ((MainWindow)(App.Current.MainWindow)).PanelPistes.Children.Add(new PisteMenu(j) { nom = a.name });
                 j++;
             }
         }

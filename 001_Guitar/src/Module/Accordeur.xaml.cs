@@ -25,15 +25,15 @@ namespace Module
         /// <summary>
         /// Ticks every 50 ms, about 20 spectrum reads per second.
         /// </summary>
-        private System.Timers.Timer timerSave = new System.Timers.Timer(50);
+        private System.Timers.Timer timerDetection = new System.Timers.Timer(50);
 
         public Accordeur()
         {
             this.InitializeComponent();
-            timerSave.Elapsed += new ElapsedEventHandler(timer_DetectionNotes);
+            timerDetection.Elapsed += new ElapsedEventHandler(timer_DetectionNotes);
             // Left stopped here; only Start begins the ticks.
-            timerSave.Enabled = true;
-            timerSave.Stop();
+            timerDetection.Enabled = true;
+            timerDetection.Stop();
         }
 
         /// <summary>
@@ -163,14 +163,14 @@ namespace Module
                     MoteurAudio.SystemeAudio.resultat = MoteurAudio.SystemeAudio.channel[0].setVolume(0);
                     MoteurAudio.SystemeAudio.erreurInfos(MoteurAudio.SystemeAudio.resultat);
                     // The ticks begin once the set-up above is done, so they share no result with it.
-                    timerSave.Start();
+                    timerDetection.Start();
                 }
                 else
                 {
                     isActivated = false;
 
                     MoteurAudio.SystemeAudio.systemAudio.recordStop(MoteurAudio.SystemeAudio.selectedInterface);
-                    timerSave.Stop();
+                    timerDetection.Stop();
                     MoteurAudio.SystemeAudio.channel[0].stop();
                     MoteurAudio.SystemeAudio.sound[0].release();
                     labelAccordeur.Content = "";
@@ -183,7 +183,7 @@ namespace Module
                 // Keeps the toggle unchecked and the tuner stopped when audio setup throws, so the
                 // next click tries the activation again.
                 isActivated = false;
-                timerSave.Stop();
+                timerDetection.Stop();
                 button_ActiverAccordeur.IsChecked = false;
                 MessageBox.Show("Pilote Audio non détecté");
             }

@@ -13,7 +13,7 @@ namespace Module {
         
         private Modele.Note[] noteCorde;
         
-        private Guitar.Modules.Manche.MiniatureNote[,] tmp;
+        private Guitar.Modules.Manche.MiniatureNote[,] miniatures;
         
         private string[] nom;
         
@@ -283,7 +283,7 @@ namespace Module {
         public Manche() {
             InitializeComponent();
             noteCorde = new Modele.Note[23];
-            tmp = new Guitar.Modules.Manche.MiniatureNote[6, 23];
+            miniatures = new Guitar.Modules.Manche.MiniatureNote[6, 23];
             accordage = null;
             try {
                 accordage = new Modele.Note[Guitar.App.Partitions[Guitar.App.PartitionEnCours].pistes[Guitar.App.PisteEnCours].tablature.accordage.Count];

@@ -27,16 +27,16 @@ namespace Module
                     noteCorde[j].tablatureInfos.numCase = j;
                     string[] str = noteCorde[j].ToString(Guitar.App.option.LangueNotationMusicale);
 
-                    tmp[i, j] = new MiniatureNote(str[0] + str[1] + str[2]);
-                    tmp[i, j].note = noteCorde[j];
-                    tmp[i, j].Opacity = 0;
-                    tmp[i, j].Padding = new Thickness(0);
-                    tmp[i, j].Width = 40;
-                    tmp[i, j].HorizontalAlignment = HorizontalAlignment.Left;
-                    tmp[i, j].HorizontalContentAlignment = HorizontalAlignment.Center;
-                    tmp[i, j].Margin = new Thickness(40 * j, 0, 0, 0);
-                    cordes[i].Children.Add(tmp[i, j]);
-                    notesManche.Add(tmp[i, j]);
+                    miniatures[i, j] = new MiniatureNote(str[0] + str[1] + str[2]);
+                    miniatures[i, j].note = noteCorde[j];
+                    miniatures[i, j].Opacity = 0;
+                    miniatures[i, j].Padding = new Thickness(0);
+                    miniatures[i, j].Width = 40;
+                    miniatures[i, j].HorizontalAlignment = HorizontalAlignment.Left;
+                    miniatures[i, j].HorizontalContentAlignment = HorizontalAlignment.Center;
+                    miniatures[i, j].Margin = new Thickness(40 * j, 0, 0, 0);
+                    cordes[i].Children.Add(miniatures[i, j]);
+                    notesManche.Add(miniatures[i, j]);
                     n++;
                 }
             }
